@@ -49,9 +49,7 @@ public class crGameKeys{
 				}
 			}
 
-			// On a miss over a non-empty list, atIndex and currentKey point at the last key, and
-			// keyFound() returns false.
-			setSearchResults( false, keyCount() -1 );
+			setSearchResults( false, -1 );
 		}else
 			setSearchResults( false, -1 );
 
@@ -71,7 +69,7 @@ public class crGameKeys{
 		}
 
 		foreach( crKeyVal key in allKeys ){
-			string addStr = key.getName() + "~" + key.getValuef() + "~" + ( key.getText() == string.Empty ? "-" : key.getText() );
+			string addStr = key.getName() + "~" + key.getValue() + "~" + ( key.getText() == string.Empty ? "-" : key.getText() );
 			stack = stack != string.Empty ? stack + "|" + addStr : addStr;
 		}
 
@@ -156,7 +154,7 @@ public class crGameKeys{
 	}
 
 	public virtual float getValuef( string nm ){
-		if( currentKey != null && currentKey.getName().ToLower() == nm.ToLower() ){
+		if( currentKey != null && !caseSensitive && currentKey.getName().ToLower() == nm.ToLower() ){
 			return currentKey.getValuef();
 		}else{
 			find( nm );

@@ -45,6 +45,18 @@ public class FindingTests{
 		Assert.Equal( "Gold", keys.firstKey().getName() );
 		Assert.Equal( "Gems", keys.lastKey().getName() );
 	}
+
+	[Fact]
+	public void caseSensitiveLookupsKeepTheirOwnKeys(){
+		crGameKeys keys = new crGameKeys();
+		keys.caseSensitive = true;
+		keys.add( "Gold", 5 );
+		keys.add( "gold", 1 );
+		keys.add( "Gold", 1 );
+		Assert.Equal( 1, keys.getValue( "gold" ) );
+		Assert.Equal( 6, keys.getValue( "Gold" ) );
+		Assert.Equal( 0, keys.getValue( "GOLD" ) );
+	}
 }
 
 public class SpendingTests{
@@ -62,6 +74,18 @@ public class SpendingTests{
 		Assert.Equal( 2, keys.getValue( "Gold" ) );
 		keys.Clear();
 		Assert.Equal( 0, keys.keyCount() );
+	}
+
+	[Fact]
+	public void removeAndSubtractOfAMissingNameChangeNothing(){
+		crGameKeys keys = new crGameKeys();
+		keys.add( "Gold", 5 );
+		keys.add( "Gems", 2 );
+		keys.remove( "Wood" );
+		Assert.Equal( 0, keys.subtract( "Wood", 1 ) );
+		Assert.Equal( 2, keys.keyCount() );
+		Assert.Equal( 5, keys.getValue( "Gold" ) );
+		Assert.Equal( 2, keys.getValue( "Gems" ) );
 	}
 }
 
@@ -85,10 +109,13 @@ public class SaveLoadTests{
 		crGameKeys keys = new crGameKeys();
 		keys.add( "Gold", 5 );
 		keys.setText( "Quest", "find the sword" );
+		keys.add( "Speed", 1 );
+		keys.add( "Speed", 1.5f );
 		Assert.True( keys.save( "roundTrip" ) );
 		crGameKeys loaded = new crGameKeys();
 		Assert.True( loaded.load( "roundTrip" ) );
-		Assert.Equal( 2, loaded.keyCount() );
+		Assert.Equal( 3, loaded.keyCount() );
+		Assert.Equal( 2, loaded.getValue( "Speed" ) );
 		Assert.Equal( 5, loaded.getValue( "Gold" ) );
 		Assert.Equal( "", loaded.getText( "Gold" ) );
 		Assert.Equal( 1, loaded.getValue( "Quest" ) );
