@@ -69,7 +69,7 @@ public class crGameKeys{
 		}
 
 		foreach( crKeyVal key in allKeys ){
-			string addStr = key.getName() + "~" + key.getValue() + "~" + ( key.getText() == string.Empty ? "-" : key.getText() );
+			string addStr = key.getName() + "~" + key.getValuef() + "~" + ( key.getText() == string.Empty ? "-" : key.getText() );
 			stack = stack != string.Empty ? stack + "|" + addStr : addStr;
 		}
 
@@ -91,7 +91,7 @@ public class crGameKeys{
 			string[] loadItems = loadStr.Split( "~"[0] );
 			// This relies on add leaving currentKey on the key just added or merged, so the text
 			// goes to the right key.
-			add( loadItems[0], int.Parse( loadItems[1] ) );
+			add( loadItems[0], float.Parse( loadItems[1] ) );
 			if( loadItems[2] != "-" )
 				currentKey.setText( loadItems[2] );
 		}
@@ -179,9 +179,7 @@ public class crGameKeys{
 		if( keyFound() )
 			currentKey.addf( value );
 		else{
-			// The value is cast to int, so a fractional amount for a new key is truncated: 2.7
-			// becomes 2. An existing key instead receives the full float through addf.
-			crKeyVal newKey = new crKeyVal( name, ( int )value );
+			crKeyVal newKey = new crKeyVal( name, value );
 			allKeys.Add( newKey );
 			currentKey = lastKey();
 			atIndex = keyCount() -1;

@@ -4,10 +4,10 @@ public class crKeyVal{
 	public float value;
 	public string text;
 
-	public crKeyVal( string nm, int vl ) : this( nm, vl, string.Empty ){
+	public crKeyVal( string nm, float vl ) : this( nm, vl, string.Empty ){
 	}
 
-	public crKeyVal( string nm, int vl, string tx ){
+	public crKeyVal( string nm, float vl, string tx ){
 		name = nm;
 		value = vl;
 		text = tx;

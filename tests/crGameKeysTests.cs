@@ -115,7 +115,7 @@ public class SaveLoadTests{
 		crGameKeys loaded = new crGameKeys();
 		Assert.True( loaded.load( "roundTrip" ) );
 		Assert.Equal( 3, loaded.keyCount() );
-		Assert.Equal( 2, loaded.getValue( "Speed" ) );
+		Assert.Equal( 2.5f, loaded.getValuef( "Speed" ) );
 		Assert.Equal( 5, loaded.getValue( "Gold" ) );
 		Assert.Equal( "", loaded.getText( "Gold" ) );
 		Assert.Equal( 1, loaded.getValue( "Quest" ) );
