@@ -16,13 +16,13 @@ public class crGameKeys{
 		caseSensitive = false;
 	}
 
-	public virtual void setSearchResults( bool result, int key ){
+	public virtual void setSearchResults( bool result, int index ){
 		lastSearchSuccess = result;
-		atIndex = key;
-		if( key == -1 ){
+		atIndex = index;
+		if( index == -1 ){
 			currentKey = null;
 		}else
-			currentKey = allKeys[key];	
+			currentKey = allKeys[index];	
 	}
 
 	public virtual int find( string name ){
