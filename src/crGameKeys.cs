@@ -233,12 +233,12 @@ public class crGameKeys{
 	public virtual bool doesHave( string name, int amt ){
 		find( name );
 		// Returns true only when the key exists and its integer value is at least amt.
-		return ( ( keyFound()? currentKey.getValue() >= amt: false ) ) ? true: false;
+		return ( keyFound()? currentKey.getValue() >= amt: false );
 	}
 
 	public virtual bool doesNotHave( string name, int amt ){
 		find( name );
-		return ( ( keyFound()? currentKey.getValue() >= amt: false ) ) ? false: true;
+		return !( keyFound()? currentKey.getValue() >= amt: false );
 	}
 
 	public virtual bool hasExactly( string name, float amt ){
