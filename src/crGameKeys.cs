@@ -34,24 +34,21 @@ public class crGameKeys{
 			name = name.ToLower();
 		}
 
-		if( allKeys.Count > 0 ){
-			for( int i = 0; i < keyCount(); i++ ){
-				ky = allKeys[ i ];
+		for( int i = 0; i < keyCount(); i++ ){
+			ky = allKeys[ i ];
 
-				if( !caseSensitive )
-					nm = ky.getName().ToLower();
-				else
-					nm = ky.getName();
+			if( !caseSensitive )
+				nm = ky.getName().ToLower();
+			else
+				nm = ky.getName();
 
-				if( nm == name ){
-					setSearchResults( true, i);
-					return atIndex;
-				}
+			if( nm == name ){
+				setSearchResults( true, i);
+				return atIndex;
 			}
+		}
 
-			setSearchResults( false, -1 );
-		}else
-			setSearchResults( false, -1 );
+		setSearchResults( false, -1 );
 
 		return atIndex;
 	}
